@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Start is empty, so attaching this component has no effect at runtime.
+/// </summary>
+public class RivalAI : MonoBehaviour {
+
+	void Start () {
+	}
+}
