@@ -1,0 +1,5 @@
+public static class VariableMgr
+{
+    // Set by the player's Awake.
+    public static PlayerScript PlayerScript;
+}
