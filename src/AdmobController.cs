@@ -331,6 +331,7 @@ public class AdmobController : MonoBehaviour
     }
     void Update()
     {
+        ShowTimer += Time.deltaTime;
         ShowAds();
         ShowInterstitialx();
     }
@@ -344,6 +345,8 @@ public class AdmobController : MonoBehaviour
 
         // Called when an ad request has successfully loaded.
         this.interstitial.OnAdLoaded += HandleInterstitialLoaded;
+        // Called when the ad is closed.
+        this.interstitial.OnAdClosed += HandleInterstitialClosed;
 
         this.interstitial.LoadAd(this.createAdRequest());
     }
@@ -351,6 +354,11 @@ public class AdmobController : MonoBehaviour
     public void HandleInterstitialLoaded(object sender, System.EventArgs args)
     {
         print("HandleInterstitialLoaded event received.");
+    }
+
+    public void HandleInterstitialClosed(object sender, System.EventArgs args)
+    {
+        ((InterstitialAd)sender).Destroy();
     }
 
     // Create an empty ad request.
@@ -376,6 +384,7 @@ public class AdmobController : MonoBehaviour
         else
         {
             print("Interstitial is not ready yet.");
+            this.interstitial.Destroy();
             RequestInterstitialx();
         }
     }

@@ -246,8 +246,6 @@ public class AdmobManager : MonoBehaviour
         if (_interstitial != null && _interstitial.IsLoaded())
         {
             _interstitial.Show();
-            _interstitial.Destroy();
-            _interstitial = null;
             return true;
         }
         return false;

@@ -41,7 +41,7 @@ public class TitleScript : MonoBehaviour {
 	
 	// ストアページを開く
 	public void OnClickintroduction() {
-		Application.OpenURL("market://details?id=" + Application.productName);
+		Application.OpenURL("market://details?id=" + Application.identifier);
 	}
 	
 	// オプション画面の処理

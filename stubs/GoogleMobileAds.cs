@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api). The ad service is not rebuilt:
 // no request leaves the program, an ad loads at once and raises its loaded event, and showing it
-// prints one line and raises the events the SDK raises while the ad is on screen.
+// prints one line and raises the events the SDK raises while the ad is on screen, closing it at
+// once. Destroying an interstitial prints one line.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -70,7 +71,11 @@ namespace GoogleMobileAds.Api
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
 
-        public void Destroy() { loaded = false; }
+        public void Destroy()
+        {
+            Console.WriteLine("InterstitialAd.Destroy: " + adUnitId);
+            loaded = false;
+        }
     }
 
     public class RewardBasedVideoAd

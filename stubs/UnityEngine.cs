@@ -211,7 +211,7 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static string productName { get { return "Game"; } }
+        public static string identifier { get { return "com.example.game"; } }
         public static string persistentDataPath { get { return Directory.CreateDirectory("PersistentData").FullName; } }
         public static void OpenURL(string url) { Console.WriteLine("Application.OpenURL: " + url); }
 

@@ -34,12 +34,22 @@ public class AdTests : Harness
         Assert.True(Controller.IsLoadInterstitial());
         Printed();
 
-        Assert.Contains("InterstitialAd.Show: YOUR_ADMOB_MANAGER_INTERSTITIAL_UNIT_ID", Interstitial());
+        string printed = Interstitial();
+        Assert.Contains("InterstitialAd.Show: YOUR_ADMOB_MANAGER_INTERSTITIAL_UNIT_ID", printed);
+        Assert.DoesNotContain("InterstitialAd.Destroy", printed);
         Assert.False(Controller.IsLoadInterstitial());
 
-        string printed = Interstitial();
+        printed = Interstitial();
         Assert.Contains("Advertisement.Show: default", printed);
         Assert.DoesNotContain("InterstitialAd.Show", printed);
+
+        // Without the flag the next show waits until 120 s have passed since the last one.
+        Run("send AdMob OnInterstitial false");
+        Assert.DoesNotContain("Advertisement.Show", Printed());
+        Run("wait 121");
+        Printed();
+        Run("send AdMob OnInterstitial false");
+        Assert.Contains("Advertisement.Show: default", Printed());
 
         Advertisement.Initialize("");
         printed = Interstitial();
@@ -95,5 +105,6 @@ public class AdTests : Harness
         string printed = Printed();
         Assert.Equal(3, printed.Split("Advertisement.Show: rewardedVideo").Length - 1);
         Assert.Equal(1, printed.Split("InterstitialAd.Show: YOUR_ADMOB_INTERSTITIAL_UNIT_ID").Length - 1);
+        Assert.Contains("InterstitialAd.Show: YOUR_ADMOB_INTERSTITIAL_UNIT_ID\nInterstitialAd.Destroy: YOUR_ADMOB_INTERSTITIAL_UNIT_ID", printed.Replace("\r", ""));
     }
 }

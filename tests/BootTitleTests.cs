@@ -61,8 +61,9 @@ public class BootTitleTests : Harness
         Assert.Contains("SceneManager.LoadScene: createboy", Printed());
 
         Boot();
-        Run("send Title OnClickApp", "press Escape", "wait 0.1");
+        Run("send Title OnClickintroduction", "send Title OnClickApp", "press Escape", "wait 0.1");
         string printed = Printed();
+        Assert.Contains("Application.OpenURL: market://details?id=com.example.game", printed);
         Assert.Contains("Application.OpenURL: https://itunes.apple.com/", printed);
         Assert.Contains("Application.Quit", printed);
         Assert.True(Host.QuitRequested);
