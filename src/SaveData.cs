@@ -72,24 +72,14 @@ public class SaveData : MonoBehaviour {
 
     public bool CheckSaveData()
     {
-        bool bblnResult = false;
-
         // This flag is written only by OnSave, so it marks that a full save happened at least
         // once.
-        bblnResult = Load.LoadBool("HighSchool2018_SaveData");
-        if (bblnResult == false) return false;
-
-        return true;
+        return Load.LoadBool("HighSchool2018_SaveData");
     }
 
     public static void OnLoad()
     {
-        // These starting arrays are replaced by each Load call and only show the expected size of
-        // 64.
-        bool[] boolDataDummy = new bool[64];
-        float[] floatDataDummy = new float[64];
-
-        boolDataDummy = Load.LoadBoolArray("FemaleHair");
+        bool[] boolDataDummy = Load.LoadBoolArray("FemaleHair");
         // Only the first key is checked for null; if it exists the other seven are read assuming
         // each holds at least 64 entries, and a shorter array would throw.
         if (boolDataDummy != null) {
@@ -127,7 +117,7 @@ public class SaveData : MonoBehaviour {
                 bClearMission[i] = boolDataDummy[i];
             }
 
-            floatDataDummy = Load.LoadFloatArray("fMissionClearTime");
+            float[] floatDataDummy = Load.LoadFloatArray("fMissionClearTime");
             for (int i = 0; i < 64; i++) {
                 fMissionClearTime[i] = floatDataDummy[i];
             }
