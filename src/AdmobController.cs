@@ -111,18 +111,13 @@ public class AdmobController : MonoBehaviour
 
     bool AdMobShow()
     {
-        bool flag = false;
         AdmobController component = GameObject.Find("AdMob").GetComponent<AdmobController>();
-        if (component != null && component.IsLoadInterstitial())
+        if (component != null && component.IsLoadInterstitial() && component.ShowInterstitial())
         {
-            flag = component.ShowInterstitial();
-            if (flag)
-            {
-                ShowTimer = 0f;
-                return flag;
-            }
+            ShowTimer = 0f;
+            return true;
         }
-        return flag;
+        return false;
     }
 
     //アプリロヴぃん
@@ -155,30 +150,18 @@ public class AdmobController : MonoBehaviour
         {
             bRewardEnd = true;
         }
-        else
+        else if (ev.Contains("LOADEDREWARDED"))
         {
-            bool flag = ev.Contains("LOADEDREWARDED");
-            if (flag)
-            {
-                LoadReward();
-            }
-            else
-            {
-                flag = ev.Contains("LOADREWARDEDFAILED");
-                if (flag)
-                {
-                    LoadReward();
-                }
-                else
-                {
-                    flag = ev.Contains("HIDDENREWARDED");
-                    if (flag)
-                    {
-                        //ロードもっかいしとく
-                        AppLovin.LoadRewardedInterstitial();
-                    }
-                }
-            }
+            LoadReward();
+        }
+        else if (ev.Contains("LOADREWARDEDFAILED"))
+        {
+            LoadReward();
+        }
+        else if (ev.Contains("HIDDENREWARDED"))
+        {
+            //ロードもっかいしとく
+            AppLovin.LoadRewardedInterstitial();
         }
     }
 
